@@ -1,0 +1,1 @@
+using System;using System.Collections.Generic;using System.Linq;using UnityEngine;using System.Text;using System.IO;using System.Globalization;using System.Collections;using Facebook.Unity;public class WeedMoneyVariables : MonoBehaviour{void Start(){}void Update(){}}
