@@ -1,15 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// One money gain and the Time.time it happened at.
-/// </summary>
-public struct MoneyPerSec
-{
-    public float time;
-    public ScottGarland.BigInteger money;
-}
-
 public class ClicksPerSecond : MonoBehaviour
 {
     public static ClicksPerSecond instance;

@@ -12,6 +12,7 @@ public class GameManager : MonoBehaviour
     internal bool isFeverMode;
 
     internal static GameManager instance;
+    internal GemUpgrades gemUpgrades = new GemUpgrades();
     public int touchRate;
     int oldstate;
     void Awake()

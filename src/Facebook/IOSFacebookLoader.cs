@@ -1,5 +1,4 @@
 using UnityEngine;
-using FB;
 using Facebook;
 
 namespace Facebook
