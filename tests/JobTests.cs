@@ -223,6 +223,10 @@ public class JobTests
         TransitionManager.instance.SpinningWheelCalled();
         Player.Click("GreenhouseBtnClicked");
         Assert.False(TransitionManager.instance.popUp.shown);
+        Player.Click("AddTicketClicked");
+        Assert.True(TransitionManager.instance.popUp.shown && TransitionManager.instance.store.activeSelf);
+        Assert.False(TransitionManager.instance.spinWheelPanel.shown);
+        Assert.Equal(Game.GAME_STATE.PLAYING, Game.gameState);
     }
 
     [Fact]
