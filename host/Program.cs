@@ -46,16 +46,29 @@ static class Program
                 }
                 continue;
             }
-            if (line.StartsWith("wait "))
+            if (line.StartsWith("wait ") && double.TryParse(line.Substring(5), NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
             {
-                waitUntil = now + double.Parse(line.Substring(5), CultureInfo.InvariantCulture);
+                waitUntil = now + seconds;
             }
-            else if (!Player.Execute(line))
+            else if (!Run(line))
             {
                 break;
             }
         }
         PlayerPrefs.Save();
+    }
+
+    /// <summary>A command with missing or malformed arguments prints the list of commands.</summary>
+    static bool Run(string line)
+    {
+        try
+        {
+            return Player.Execute(line);
+        }
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+        {
+            return Player.Execute("help");
+        }
     }
 
     static string Setting(string name, string defaultValue)

@@ -25,7 +25,7 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             var map = new Dictionary<Object, Object>();
-            GameObject clone = CloneTree((GameObject)original, map);
+            GameObject clone = CloneTree((GameObject)original, null, map);
             clone.name = original.name + "(Clone)";
             clone.transform.position = position;
             clone.transform.rotation = rotation;
@@ -46,9 +46,10 @@ namespace UnityEngine
             return clone;
         }
 
-        static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
+        static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
             var go = new GameObject(source.name);
+            go.transform.parent = parent;
             go.activeSelf = source.activeSelf;
             map[source] = go;
             map[source.transform] = go.transform;
@@ -72,7 +73,7 @@ namespace UnityEngine
             }
             foreach (Transform child in source.transform.children)
             {
-                CloneTree(child.gameObject, map).transform.parent = go.transform;
+                CloneTree(child.gameObject, go.transform, map);
             }
             return go;
         }
@@ -91,21 +92,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Removes a component from its object, or an object with its children from the scene.</summary>
-        public static void Destroy(Object target)
+        /// <summary>Removes a component from its object.</summary>
+        public static void Destroy(Component component)
         {
-            if (target is Component component)
-            {
-                component.gameObject.components.Remove(component);
-            }
-            else if (target is GameObject go)
-            {
-                Engine.scene.Remove(go);
-                foreach (Transform child in go.transform.children)
-                {
-                    Destroy(child.gameObject);
-                }
-            }
+            component.gameObject.components.Remove(component);
         }
     }
 
