@@ -182,16 +182,15 @@ public class JobTests
         Assert.True(TransitionManager.instance.spinWheelPanel.shown);
         Player.Tap(1);
         Assert.Equal("999", Game.totalBal.ToString().Substring(0, 3));
-        ScottGarland.BigInteger balance = Game.totalBal;
+        WeedMoneyConstants.equip_Details[0].char_Benefit = 0;
         Player.Click("SpinBtnClicked");
         Assert.Equal("x2", Text("Tickets"));
         Run(1);
         Assert.True(SpinningWheelScript.instance.startRotation);
-        ScottGarland.BigInteger paid = balance;
+        ScottGarland.BigInteger paid = Game.totalBal;
         float rate = Game.rateMultiple;
         for (int i = 0; i < 600 && SpinningWheelScript.instance.startRotation; i++)
         {
-            paid = Game.totalBal;
             Engine.Step(1 / 60f);
         }
         Assert.False(SpinningWheelScript.instance.startRotation);
