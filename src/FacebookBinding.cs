@@ -41,7 +41,7 @@ public class FacebookBinding : MonoBehaviour {
 
 	internal void CallAppRequestAsFriendSelector()
 	{
-		FB.AppRequest("Come and grow with me!", null, "Invite Friends", AppRequestCallback);
+		FB.AppRequest("Come and grow with me!", "Invite Friends", AppRequestCallback);
 	}
 
 	void AppRequestCallback(FBResult result)

@@ -1,7 +1,6 @@
 // Stand-in for the Facebook SDK, a sign-in service that is not rebuilt. FB.Init adds the game's
 // own IOSFacebookLoader, whose Start hands its IOSFacebook to FB. IOSFacebook signs in the user
 // and answers friend requests with the friends that the start's settings name.
-using System;
 using UnityEngine;
 
 public delegate void InitDelegate();
@@ -45,10 +44,10 @@ public static class FB
     public static void Login(string scope, FacebookDelegate callback) { facebook.Login(scope, callback); }
     public static void Logout() { facebook.Logout(); }
 
-    /// <summary>With no recipients given, the player picks them in the friend selector.</summary>
-    public static void AppRequest(string message, string[] to, string title, FacebookDelegate callback)
+    /// <summary>The player picks the recipients in the friend selector.</summary>
+    public static void AppRequest(string message, string title, FacebookDelegate callback)
     {
-        facebook.AppRequest(message, to, title, callback);
+        facebook.AppRequest(message, title, callback);
     }
 }
 
@@ -60,7 +59,7 @@ namespace Facebook
         string UserId { get; }
         void Login(string scope, FacebookDelegate callback);
         void Logout();
-        void AppRequest(string message, string[] to, string title, FacebookDelegate callback);
+        void AppRequest(string message, string title, FacebookDelegate callback);
     }
 
     public abstract class CompiledFacebookLoader : MonoBehaviour
@@ -128,11 +127,11 @@ namespace Facebook
             userId = "";
         }
 
-        public void AppRequest(string message, string[] to, string title, FacebookDelegate callback)
+        /// <summary>The friend selector picks all of the user's friends.</summary>
+        public void AppRequest(string message, string title, FacebookDelegate callback)
         {
-            string[] chosen = to ?? friendIds;
             requests++;
-            callback(new FBResult { Text = "{\"request\":\"" + requests + "\",\"to\":[" + (chosen.Length == 0 ? "" : "\"" + string.Join("\",\"", chosen) + "\"") + "]}" });
+            callback(new FBResult { Text = "{\"request\":\"" + requests + "\",\"to\":[" + (friendIds.Length == 0 ? "" : "\"" + string.Join("\",\"", friendIds) + "\"") + "]}" });
         }
     }
 }

@@ -376,14 +376,7 @@ namespace UnityEngine
             {
                 Awake(script);
             }
-            foreach (MonoBehaviour script in Scripts())
-            {
-                if (!script.started)
-                {
-                    script.started = true;
-                    Send(script, "Start");
-                }
-            }
+            StartNew();
         }
 
         /// <summary>One frame: Start for new scripts, Update, due Invokes, waiting coroutines, OnGUI.</summary>
@@ -392,14 +385,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            foreach (MonoBehaviour script in Scripts())
-            {
-                if (!script.started && Runs(script))
-                {
-                    script.started = true;
-                    Send(script, "Start");
-                }
-            }
+            StartNew();
             foreach (MonoBehaviour script in Scripts())
             {
                 if (script.started && Runs(script))
@@ -440,6 +426,19 @@ namespace UnityEngine
         public static void PressGUI(string label)
         {
             pressedLabel = label;
+        }
+
+        /// <summary>Start for each script of an active object that has not had it yet.</summary>
+        static void StartNew()
+        {
+            foreach (MonoBehaviour script in Scripts())
+            {
+                if (!script.started && Runs(script))
+                {
+                    script.started = true;
+                    Send(script, "Start");
+                }
+            }
         }
 
         static Invocation NextDue()
