@@ -45,6 +45,9 @@ static class GameScene
         plant.AddComponent<InputScript>();
         plant.AddComponent<BoxCollider>();
 
+        // Scripts start in scene order: the shop lists replay the saved levels onto the strain table
+        // before the main screen shows the current strain.
+        GameObject listsObject = Obj("ListItemController", null);
         GamePlayGUIController gui = Obj("GamePlayGUI", null).AddComponent<GamePlayGUIController>();
         gui.touchRateMultiplier = Obj("TouchMultiplier", null).AddComponent<PackedSprite>();
         gui.ps = Obj("MoneyParticles", null).AddComponent<ParticleSystem>();
@@ -115,7 +118,7 @@ static class GameScene
             button.methodToInvoke = handler;
         }
 
-        ListItemController lists = Obj("ListItemController", null).AddComponent<ListItemController>();
+        ListItemController lists = listsObject.AddComponent<ListItemController>();
         lists.strainItem = Row("StrainItem");
         lists.equipItem = Row("EquipItem");
         lists.investItem = Row("InvestItem");

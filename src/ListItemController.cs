@@ -105,8 +105,7 @@ public class ListItemController : MonoBehaviour {
 		{
 			if(Game.equipItemLevels[i] != 0)
 			{
-				// Equipment applies one increase per level, not level minus one, unlike strains.
-				for(int j = 0; j < Game.equipItemLevels[i] ; j++)
+				for(int j = 0; j < Game.equipItemLevels[i] - 1 ; j++)
 				{
 					WeedMoneyConstants.equip_Details[i].char_Val = IncreaseValue(WeedMoneyConstants.equip_Details[i].char_Val);
 					WeedMoneyConstants.equip_Details[i].char_Benefit = IncreaseBenefit(WeedMoneyConstants.equip_Details[i].char_Benefit);
@@ -118,7 +117,7 @@ public class ListItemController : MonoBehaviour {
 		{
 			if(Game.investItemLevels[i] != 0)
 			{
-				for(int j = 0; j < Game.investItemLevels[i] ; j++)
+				for(int j = 0; j < Game.investItemLevels[i] - 1 ; j++)
 				{
 					WeedMoneyConstants.invest_Details[i].char_Val = IncreaseValue(WeedMoneyConstants.invest_Details[i].char_Val);
 					WeedMoneyConstants.invest_Details[i].char_Benefit = IncreaseBenefit(WeedMoneyConstants.invest_Details[i].char_Benefit);

@@ -326,14 +326,19 @@ public class JobTests
         Player.Pick("strain", 0);
         Player.Pick("strain", 0);
         Player.Pick("equip", 0);
+        Run(0.2f);
+        string income = Text("MoneyPerSec");
         Restart();
-        Assert.Equal("510", Game.totalBal.ToString());
-        Assert.Equal("$ 510", Text("Balance"));
+        Assert.Equal("511", Game.totalBal.ToString());
+        Assert.Equal("$ 511", Text("Balance"));
+        Assert.Equal("$ 2", Text("CharValue"));
+        Run(0.2f);
+        Assert.Equal(income, Text("MoneyPerSec"));
         Assert.Equal(2, Game.strainItemLevels[0]);
         Assert.Equal(1, Game.equipItemLevels[0]);
         Assert.Equal("LV 2", Row(Lists.strainList, 0).levelID.Text);
         Assert.Equal("260", WeedMoneyConstants.strain_Details[0].char_Val.ToString());
-        Assert.Equal("117", WeedMoneyConstants.equip_Details[0].char_Val.ToString());
+        Assert.Equal("90", WeedMoneyConstants.equip_Details[0].char_Val.ToString());
     }
 
     [Fact]

@@ -26,11 +26,11 @@ public class RuleTests
         Char_Info strain = WeedMoneyConstants.strain_Details[0];
         Assert.Equal("338 3", strain.char_Val + " " + strain.char_Benefit);
         Char_Info equip = WeedMoneyConstants.equip_Details[1];
-        Assert.Equal("1064 7", equip.char_Val + " " + equip.char_Benefit);
+        Assert.Equal("819 6", equip.char_Val + " " + equip.char_Benefit);
         Char_Info invest = WeedMoneyConstants.invest_Details[1];
-        Assert.Equal("2925 2500", invest.char_Val + " " + invest.char_Benefit);
-        Assert.Equal("1.06K", Row(ListItemController.instance.equipList, 1).priceVal.Text);
-        Assert.Equal("$ 2K", Row(ListItemController.instance.investList, 1).benefitVal.Text);
+        Assert.Equal("2250 1500", invest.char_Val + " " + invest.char_Benefit);
+        Assert.Equal("819", Row(ListItemController.instance.equipList, 1).priceVal.Text);
+        Assert.Equal("$ 1K", Row(ListItemController.instance.investList, 1).benefitVal.Text);
     }
 
     [Fact]
