@@ -31,7 +31,7 @@ static class Program
         }) { IsBackground = true }.Start();
 
         var clock = Stopwatch.StartNew();
-        double last = 0, waitUntil = 0;
+        double last = 0, waitUntil = 0.1; // the first command waits for the Start-time invokes
         while (true)
         {
             Thread.Sleep(16);
