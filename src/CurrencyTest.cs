@@ -19,7 +19,7 @@ public class CurrencyTest : MonoBehaviour {
 
 
 
-		s = string.Format("{0:C}", s);
+		s = string.Format("{0:C}", _val);
 		print(s);
 		
 		

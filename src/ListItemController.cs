@@ -44,9 +44,8 @@ public class ListItemController : MonoBehaviour {
 		for(int i =0;i <55;i++)
 		{
 			strainList.GetItem(i).gameObject.GetComponent<ListItemScript>().UpdateItem(Game.strainItemLevels[i],WeedMoneyConstants.strain_Details[i].char_Benefit.ToString(),WeedMoneyConstants.strain_Details[i].char_Val.ToString(),ITEM_TYPE.STRAIN);
-			// Only the current strain row is enabled here, while Init enables the unlocked strain;
-			// both fields are read from Game.
-			if(i == Game.currentStrainItem)
+			// Only the unlocked strain row is enabled, as in InitStrain.
+			if(i == Game.unlockedStrainItem)
 				strainList.GetItem(i).gameObject.GetComponent<ListItemScript>().EnableItem();
 			else
 				strainList.GetItem(i).gameObject.GetComponent<ListItemScript>().DisableItem();
@@ -139,12 +138,15 @@ public class ListItemController : MonoBehaviour {
 			lsScript.gameObject.name = i.ToString();
 			lsScript.DisableItem();
 			lsScript.InitItem(i,WeedMoneyConstants.strain_Details[i].char_Name,Game.strainItemLevels[i],WeedMoneyConstants.strain_Details[i].char_Benefit.ToString(),WeedMoneyConstants.strain_Details[i].char_Val.ToString(),ITEM_TYPE.STRAIN);
+			// A saved row below the cap shows the next level's benefit and price, as after a purchase.
+			if(Game.strainItemLevels[i] > 0 && Game.strainItemLevels[i] < 3)
+				lsScript.UpdateItem(Game.strainItemLevels[i],IncreaseBenefit(WeedMoneyConstants.strain_Details[i].char_Benefit).ToString(),IncreaseValue(WeedMoneyConstants.strain_Details[i].char_Val).ToString(),ITEM_TYPE.STRAIN);
 		}
 		
 		//Turn on the currently unlocked strain item
 		lObj = strainList.GetItem(Game.unlockedStrainItem);
-		lsScript =lObj.gameObject.GetComponent<ListItemScript>();
-		lsScript.EnableItem();
+		if(lObj != null)
+			lObj.gameObject.GetComponent<ListItemScript>().EnableItem();
 		
 		//Enable or Disable the list is the elements fit
         strainList.clipContents = true;
@@ -166,6 +168,8 @@ public class ListItemController : MonoBehaviour {
 				lsScript.DisableItem();
 			
 			lsScript.InitItem(i,WeedMoneyConstants.equip_Details[i].char_Name,Game.equipItemLevels[i],WeedMoneyConstants.equip_Details[i].char_Benefit.ToString(),WeedMoneyConstants.equip_Details[i].char_Val.ToString(),ITEM_TYPE.EQUIPMENT);
+			if(Game.equipItemLevels[i] > 0)
+				lsScript.UpdateItem(Game.equipItemLevels[i],IncreaseBenefit(WeedMoneyConstants.equip_Details[i].char_Benefit).ToString(),IncreaseValue(WeedMoneyConstants.equip_Details[i].char_Val).ToString(),ITEM_TYPE.EQUIPMENT);
 			
 		}
 		
@@ -193,6 +197,8 @@ public class ListItemController : MonoBehaviour {
 								  Game.investItemLevels[i],WeedMoneyConstants.invest_Details[i].char_Benefit.ToString(),
 								  WeedMoneyConstants.invest_Details[i].char_Val.ToString(),
 								  ITEM_TYPE.INVEST_MONEY_PER_HOUR);
+				if(Game.investItemLevels[i] > 0)
+					lsScript.UpdateItem(Game.investItemLevels[i],IncreaseBenefit(WeedMoneyConstants.invest_Details[i].char_Benefit).ToString(),IncreaseValue(WeedMoneyConstants.invest_Details[i].char_Val).ToString(),ITEM_TYPE.INVEST_MONEY_PER_HOUR);
 			}
 			else
 			{
@@ -200,6 +206,8 @@ public class ListItemController : MonoBehaviour {
 								  Game.investItemLevels[i],WeedMoneyConstants.invest_Details[i].char_Benefit.ToString(),
 								  WeedMoneyConstants.invest_Details[i].char_Val.ToString(),
 								  ITEM_TYPE.INVEST_BUCKET_SIZE);
+				if(Game.investItemLevels[i] > 0)
+					lsScript.UpdateItem(Game.investItemLevels[i],IncreaseBenefit(WeedMoneyConstants.invest_Details[i].char_Benefit).ToString(),IncreaseValue(WeedMoneyConstants.invest_Details[i].char_Val).ToString(),ITEM_TYPE.INVEST_BUCKET_SIZE);
 			}
 		}
 		
@@ -217,9 +225,11 @@ public class ListItemController : MonoBehaviour {
 			// Strains cap at level 3, after which the next strain unlocks.
 			if(Game.strainItemLevels[itemID] < 3)
 			{
-				if(WeedMoneyConstants.strain_Details[itemID].char_Val <= Game.totalBal)
+				// Level 0 costs the base price; later levels cost the next price that the row shows.
+				ScottGarland.BigInteger price = Game.strainItemLevels[itemID] > 0 ? IncreaseValue(WeedMoneyConstants.strain_Details[itemID].char_Val) : WeedMoneyConstants.strain_Details[itemID].char_Val;
+				if(price <= Game.totalBal)
 				{
-					Game.totalBal -= WeedMoneyConstants.strain_Details[itemID].char_Val;
+					Game.totalBal -= price;
 					
 					
 					//Update Character to that Level
@@ -252,7 +262,7 @@ public class ListItemController : MonoBehaviour {
 						//If item reaches Level 3 Disable the Item and Enable Next Strain if it is not on level 3
 						EnableNextStrainItem(itemID);
 						DisableCurrentStrainItem(itemID);
-						// For the last strain, itemID + 1 is past the 55 rows.
+						// For the last strain, itemID + 1 is past the 55 rows, so no row is enabled.
 						Game.unlockedStrainItem = itemID + 1;
 					}
 					
@@ -263,7 +273,7 @@ public class ListItemController : MonoBehaviour {
 				else
 				{
 					NotificationManager.instance.CallNotification("NOT ENOUGH MONEY !!!");
-					Debug.Log("Not Enough Money, Required: " +WeedMoneyConstants.strain_Details[itemID].char_Val + " Available: " + Game.totalBal );
+					Debug.Log("Not Enough Money, Required: " +price + " Available: " + Game.totalBal );
 				}
 			}
 			else
@@ -291,7 +301,8 @@ public class ListItemController : MonoBehaviour {
 		if(itemID <= Game.unlockedEquipItemId)
 		{
 			Debug.Log("Valid item: " + itemID);
-			if(WeedMoneyConstants.equip_Details[itemID].char_Val <= Game.totalBal)
+			ScottGarland.BigInteger price = Game.equipItemLevels[itemID] > 0 ? IncreaseValue(WeedMoneyConstants.equip_Details[itemID].char_Val) : WeedMoneyConstants.equip_Details[itemID].char_Val;
+			if(price <= Game.totalBal)
 			{
 				Debug.Log("Purchase Successful: " + Game.unlockedEquipItemId + " "+itemID);
 				
@@ -305,7 +316,7 @@ public class ListItemController : MonoBehaviour {
 					EnableNextEquipItem();
 				}
 				
-				Game.totalBal -= WeedMoneyConstants.equip_Details[itemID].char_Val;
+				Game.totalBal -= price;
 				//Update Character to that Level
  				Game.currentEquipItem = itemID;
 				
@@ -345,7 +356,8 @@ public class ListItemController : MonoBehaviour {
 		
 		if(itemID <= Game.unlockedInvestItemId)
 		{
-			if(WeedMoneyConstants.invest_Details[itemID].char_Val <= Game.totalBal)
+			ScottGarland.BigInteger price = Game.investItemLevels[itemID] > 0 ? IncreaseValue(WeedMoneyConstants.invest_Details[itemID].char_Val) : WeedMoneyConstants.invest_Details[itemID].char_Val;
+			if(price <= Game.totalBal)
 			{
 				Debug.Log("Purchase Successful for: " + itemID + " " + Game.currentInvestItem + " " + Game.unlockedInvestItemId);
 				
@@ -361,7 +373,7 @@ public class ListItemController : MonoBehaviour {
 				// raise them, and the display shows the next level.
 				Game.currentInvestItem = itemID;
 				
-				Game.totalBal -= WeedMoneyConstants.invest_Details[itemID].char_Val;
+				Game.totalBal -= price;
 					
 				if(Game.investItemLevels[itemID] > 0)
 				{
@@ -426,7 +438,8 @@ public class ListItemController : MonoBehaviour {
 		Debug.Log("Enable Strain Item: " + (currentItem + 1));
 		//Next Item to this selected
 		lObj = strainList.GetItem(currentItem + 1);
-		lObj.gameObject.GetComponent<ListItemScript>().EnableItem();
+		if(lObj != null)
+			lObj.gameObject.GetComponent<ListItemScript>().EnableItem();
 	}
 	
 	void DisableCurrentStrainItem(int currentItem)
@@ -440,13 +453,15 @@ public class ListItemController : MonoBehaviour {
 	{
 		Debug.Log("Enable Equip Item: " + Game.unlockedEquipItemId);
 		lObj = equipList.GetItem(Game.unlockedEquipItemId);
-		lObj.gameObject.GetComponent<ListItemScript>().EnableItem();
+		if(lObj != null)
+			lObj.gameObject.GetComponent<ListItemScript>().EnableItem();
 	}
 	
 	void EnableNextInvestItem()
 	{
 		Debug.Log("Unlocking Invest Item: " + Game.unlockedInvestItemId);
 		lObj = investList.GetItem(Game.unlockedInvestItemId);
-		lObj.gameObject.GetComponent<ListItemScript>().EnableItem();
+		if(lObj != null)
+			lObj.gameObject.GetComponent<ListItemScript>().EnableItem();
 	}
 }

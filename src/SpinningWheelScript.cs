@@ -77,15 +77,15 @@ public class SpinningWheelScript : MonoBehaviour {
     WeedMoneyConstants.SpinningWheelValues GetResult (int angle)
     {
     	print("Angle: "+angle);
-		// A landing exactly on a sector boundary is nudged back 10°, so the result is read from
-		// one sector rather than split between two.
+		// A landing exactly on a sector boundary is nudged back 10° (0 wraps to 350), so the result
+		// is read from one sector rather than split between two.
 		if (Mathf.Abs(angle%45)==0) 
 		{
 			Debug.LogError("In the middle");
-			float ang = transform.rotation.z;
+			float ang = transform.eulerAngles.z;
 			ang-=10;
 			iTween.RotateTo(gameObject,iTween.Hash("z",ang,"time",0.2f));
-			angle-=10;
+			angle=(angle+350)%360;
 		}
 		// Input is released here, at the end of a spin, not in TransitionManager.
 		MainCameraScript.instance.EnableInput();

@@ -113,8 +113,9 @@ public class JobTests
         Assert.Equal("LV 1", Row(Lists.strainList, 0).levelID.Text);
         Assert.Equal("260", Row(Lists.strainList, 0).priceVal.Text);
         Player.Pick("strain", 0);
+        Assert.Equal("540", Game.totalBal.ToString());
         Player.Pick("strain", 0);
-        Assert.Equal("340", Game.totalBal.ToString());
+        Assert.Equal("202", Game.totalBal.ToString());
         Assert.Equal("LV3", Row(Lists.strainList, 0).levelID.Text);
         Assert.False(Enabled(Lists.strainList, 0));
         Assert.True(Enabled(Lists.strainList, 1));
@@ -122,22 +123,44 @@ public class JobTests
         Assert.Equal("$ 3", Text("CharValue"));
         Player.Pick("strain", 1);
         Assert.Equal("NOT ENOUGH MONEY !!!", Notice);
-        Assert.Equal("340", Game.totalBal.ToString());
+        Assert.Equal("202", Game.totalBal.ToString());
+        Start(() =>
+        {
+            PlayerPrefs.SetString("totalBal", "1" + new string('0', 70));
+            PlayerPrefs.SetInt("UnlockedStrainItem", 54);
+            PlayerPrefs.SetString("strainItemLevels", new string(',', 54).Replace(",", "0,") + "2");
+        });
+        Player.Pick("strain", 54);
+        Assert.Equal(3, Game.strainItemLevels[54]);
+        Assert.Equal(55, Game.unlockedStrainItem);
+        Restart();
+        Assert.False(Enabled(Lists.strainList, 54));
+        Assert.NotNull(Lists.investList.GetItem(0));
     }
 
     [Fact]
     public void BuyEquipment_NewestUnlocksNextRow()
     {
-        Start(() => PlayerPrefs.SetString("totalBal", "1000"));
+        Start(() => PlayerPrefs.SetString("totalBal", "2000"));
         Player.Pick("equip", 1);
-        Assert.Equal("370", Game.totalBal.ToString());
+        Assert.Equal("1370", Game.totalBal.ToString());
         Assert.Equal(2, Game.unlockedEquipItemId);
         Assert.Equal(1, Game.currentEquipItem);
         Assert.True(Enabled(Lists.equipList, 2));
         Assert.Equal("LV 1", Row(Lists.equipList, 1).levelID.Text);
         Assert.Equal("$ 6/sec", Row(Lists.equipList, 1).benefitVal.Text);
+        Assert.Equal("819", Row(Lists.equipList, 1).priceVal.Text);
+        Player.Pick("equip", 1);
+        Assert.Equal("551", Game.totalBal.ToString());
         Player.Pick("equip", 2);
         Assert.Equal("NOT ENOUGH MONEY !!!", Notice);
+        Start(() =>
+        {
+            PlayerPrefs.SetString("totalBal", "1" + new string('0', 70));
+            PlayerPrefs.SetInt("UnlockedEquipItemID", 29);
+        });
+        Player.Pick("equip", 29);
+        Assert.Equal(1, Game.equipItemLevels[29]);
     }
 
     [Fact]
@@ -156,6 +179,15 @@ public class JobTests
         Assert.Equal("$ 0 / $ 1K", Text("GreenhouseStatus"));
         Assert.Equal("2451", Game.totalBal.ToString());
         Assert.Contains("push\tunknown\t" + Game.deviceToken + "\t18000\t", Records);
+        Player.Pick("invest", 0);
+        Assert.Equal("2061", Game.totalBal.ToString());
+        Start(() =>
+        {
+            PlayerPrefs.SetString("totalBal", "1" + new string('0', 70));
+            PlayerPrefs.SetInt("UnlockedInvestItemID", 29);
+        });
+        Player.Pick("invest", 29);
+        Assert.Equal(1, Game.investItemLevels[29]);
     }
 
     [Fact]
@@ -195,7 +227,7 @@ public class JobTests
         }
         Assert.False(SpinningWheelScript.instance.startRotation);
         int angle = (int)SpinningWheelScript.instance.transform.eulerAngles.z;
-        int sector = (angle % 45 == 0 ? angle - 10 : angle) / 45;
+        int sector = (angle % 45 == 0 ? angle + 350 : angle) % 360 / 45;
         float[] rates = { 2, 1, 1.5f, 1, 5, 1, 1.5f, 1 };
         int[] cashTenths = { 10, 20, 10, 50, 10, 15, 10, 15 };
         Assert.Equal(rate * rates[sector], Game.rateMultiple);
@@ -329,14 +361,15 @@ public class JobTests
         Run(0.2f);
         string income = Text("MoneyPerSec");
         Restart();
-        Assert.Equal("511", Game.totalBal.ToString());
-        Assert.Equal("$ 511", Text("Balance"));
+        Assert.Equal("451", Game.totalBal.ToString());
+        Assert.Equal("$ 451", Text("Balance"));
         Assert.Equal("$ 2", Text("CharValue"));
         Run(0.2f);
         Assert.Equal(income, Text("MoneyPerSec"));
         Assert.Equal(2, Game.strainItemLevels[0]);
         Assert.Equal(1, Game.equipItemLevels[0]);
         Assert.Equal("LV 2", Row(Lists.strainList, 0).levelID.Text);
+        Assert.Equal("338", Row(Lists.strainList, 0).priceVal.Text);
         Assert.Equal("260", WeedMoneyConstants.strain_Details[0].char_Val.ToString());
         Assert.Equal("90", WeedMoneyConstants.equip_Details[0].char_Val.ToString());
     }
@@ -403,7 +436,8 @@ public class JobTests
         Run(1);
         Assert.Equal(-8, particles.position.x, 1);
         Assert.Equal(355, GameObject.Find("ShiningBG").transform.eulerAngles.z, 1);
-        Assert.True(GameObject.Find("V3").activeSelf);
+        Assert.True(GameObject.Find("V1").activeSelf);
+        Assert.Null(GameObject.Find("V2") ?? GameObject.Find("V3"));
         Run(9.1f);
         Assert.InRange(particles.position.x, -10, -9.5f);
         Player.Tap(1);

@@ -29,8 +29,8 @@ public class RuleTests
         Assert.Equal("819 6", equip.char_Val + " " + equip.char_Benefit);
         Char_Info invest = WeedMoneyConstants.invest_Details[1];
         Assert.Equal("2250 1500", invest.char_Val + " " + invest.char_Benefit);
-        Assert.Equal("819", Row(ListItemController.instance.equipList, 1).priceVal.Text);
-        Assert.Equal("$ 1K", Row(ListItemController.instance.investList, 1).benefitVal.Text);
+        Assert.Equal("1.06K", Row(ListItemController.instance.equipList, 1).priceVal.Text);
+        Assert.Equal("$ 2K", Row(ListItemController.instance.investList, 1).benefitVal.Text);
     }
 
     [Fact]
@@ -62,7 +62,15 @@ public class RuleTests
         Engine.Step(0.02f);
         Assert.Equal("2000", Game.totalBal.ToString());
         Run(0.3f);
-        Assert.InRange(wheel.transform.eulerAngles.z, 350, 351);
+        Assert.Equal(80, wheel.transform.eulerAngles.z, 1);
+        wheel.transform.eulerAngles = new Vector3(0, 0, 0.5f);
+        Game.totalBal = 1000;
+        wheel.startRotation = true;
+        Engine.Step(0.02f);
+        Assert.Equal("1500", Game.totalBal.ToString());
+        Assert.Equal(1.5f, Game.rateMultiple);
+        Run(0.3f);
+        Assert.Equal(350.5f, wheel.transform.eulerAngles.z, 1);
     }
 
     [Fact]
