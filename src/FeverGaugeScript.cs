@@ -21,7 +21,7 @@ public class FeverGaugeScript : MonoBehaviour
         uiSlider = GetComponent<UISlider>();
         uiPanel = GetComponent<UIPanel>();
         // 3000 taps fill the gauge from empty.
-        perClickValue = 1f / 3000;
+        perClickValue = 1f / WeedMoneyConstants.feverModeLimit;
     }
 	
     internal void AddTouch()

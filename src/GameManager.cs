@@ -138,7 +138,7 @@ public class GameManager : MonoBehaviour
         spinningWheelCounter++;
         // The wheel triggers once per 999 taps; the counter resets even when fever blocks it, so
         // that turn is lost.
-        if (spinningWheelCounter == 999)
+        if (spinningWheelCounter == WeedMoneyConstants.spinningWheelTouchCount)
         {
 			spinningWheelCounter=0;
             if (!isFeverMode)
