@@ -85,7 +85,6 @@ public class BigIntegerFormatClass : MonoBehaviour {
 	{
 		if(GUILayout.Button("Show Val"))
 		{
-			returnVal=string.Empty;
 			returnVal=FormatInteger(bInt.ToString());
 			Debug.Log("Retun Value is: "+returnVal);
 		}

@@ -165,7 +165,6 @@ public class GameManager : MonoBehaviour
         //calculating decimal part
         int _tempVal = (int)((_fVal - (int)_fVal) * 100);
         _decPart=_bVal*_tempVal/100;
-		_bVal = _realPart + _decPart;
-        return _bVal;
+        return _realPart + _decPart;
     }
 }

@@ -82,12 +82,12 @@ public class GrowCenterScript : MonoBehaviour
             {
                 timeDiffInMin = GetTimeDiff();
                 // Elapsed minutes are truncated, so money accrues in whole minutes.
-                totalEarnedMoney = (ScottGarland.BigInteger)(_tempMoneyPerMin * (ulong)timeDiffInMin);
+                totalEarnedMoney = _tempMoneyPerMin * (ulong)timeDiffInMin;
 
 
                 if (totalEarnedMoney >= _tempCapacity)
                 {
-                    totalEarnedMoney = (ScottGarland.BigInteger)_tempCapacity;
+                    totalEarnedMoney = _tempCapacity;
                     NotificationManager.instance.CallNotification("YOUR GREENHOUSE IS\nFULL !!!");
                     CancelPushNotification();
                 }
@@ -98,7 +98,7 @@ public class GrowCenterScript : MonoBehaviour
             {
 
                 timeDiffInMin = GetTimeDiff();
-                _tempEarnedMoney = (ScottGarland.BigInteger)(_tempMoneyPerMin * (ulong)timeDiffInMin);
+                _tempEarnedMoney = _tempMoneyPerMin * (ulong)timeDiffInMin;
 
                 // Large values are scaled down; the removed trailing zeros are appended again to
                 // restore the magnitude.

@@ -419,7 +419,7 @@ public class ListItemController : MonoBehaviour {
 		ScottGarland.BigInteger t = new ScottGarland.BigInteger("1");
 		for(int i = 1; i < _benefit.ToString().Length ; i++)
 		{
-			t *= (ScottGarland.BigInteger)10;
+			t *= 10;
 		}
 		
 		_benefit += t;
@@ -430,7 +430,7 @@ public class ListItemController : MonoBehaviour {
 	{
 		// Multiplies by 1.3 with integer truncation, for example 105 * 13 / 10 = 136; multiplying
 		// first keeps the precision.
-		return _val * (ScottGarland.BigInteger)13/(ScottGarland.BigInteger)10;
+		return _val * 13/10;
 	}
 	
 	void EnableNextStrainItem(int currentItem)
