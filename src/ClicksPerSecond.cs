@@ -5,7 +5,7 @@ public class ClicksPerSecond : MonoBehaviour
 {
     public static ClicksPerSecond instance;
     MoneyPerSec mps;
-    float curretTime;
+    float currentTime;
     ScottGarland.BigInteger counter;
     int limit;
     List<MoneyPerSec> clickRecord = new List<MoneyPerSec>();
@@ -26,12 +26,12 @@ public class ClicksPerSecond : MonoBehaviour
     /// </summary>
     internal ScottGarland.BigInteger GetRecord(int duration)
     {
-        curretTime = Time.time;
+        currentTime = Time.time;
         counter = 0;
         for (int i = 0; i < clickRecord.Count; i++)
         {
             // Records are appended in time order, so the first entry failing this ends the run.
-            if (clickRecord[i].time < (curretTime + duration))
+            if (clickRecord[i].time < (currentTime + duration))
             {
                 counter += clickRecord[i].money;
             }

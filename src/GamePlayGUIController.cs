@@ -9,7 +9,7 @@ public class GamePlayGUIController : MonoBehaviour
     public PackedSprite touchRateMultiplier;
 
     Color orgCol = new Color(4f/255,144f/255,245f/255,255f/255);
-    Color col5 = new Color(0f/255,0f/255,0f/255,255f/255);
+    Color feverCol = new Color(0f/255,0f/255,0f/255,255f/255);
 
     public ParticleSystem ps;
     public ParticleSystem psFeverMode;
@@ -75,10 +75,10 @@ public class GamePlayGUIController : MonoBehaviour
         {
             psFeverMode.Emit(1);
         }
-        StartCoroutine(PuchCharacter());
+        StartCoroutine(PunchCharacter());
     }
 
-    IEnumerator PuchCharacter()
+    IEnumerator PunchCharacter()
     {
         character.transform.localScale = new Vector3(1.01f, 1.01f, 1.0f);
         yield return new WaitForSeconds(0.1f);
@@ -161,7 +161,7 @@ public class GamePlayGUIController : MonoBehaviour
         }
         else if (state == 1)
         {
-            iTween.ColorTo(matColor, col5, 2f);
+            iTween.ColorTo(matColor, feverCol, 2f);
         }
     }
 

@@ -70,7 +70,7 @@ public class GrowCenterScript : MonoBehaviour
 
     public double timeDiffInMin;
     int minToFill;
-    ulong _newCapctity;
+    ulong _newCapacity;
     ulong _newMoneyPerHour;
     string truncatedVal;
     void RefreshBucket()
@@ -150,7 +150,7 @@ public class GrowCenterScript : MonoBehaviour
         int diff = Game.bucketCapacity.ToString().Length - Game.moneyPerHour.ToString().Length;
         if (diff >= 0)
         {
-            _newCapctity = System.Convert.ToUInt64(Game.bucketCapacity.ToString().Substring(0, 18));
+            _newCapacity = System.Convert.ToUInt64(Game.bucketCapacity.ToString().Substring(0, 18));
             _newMoneyPerHour = System.Convert.ToUInt64(Game.moneyPerHour.ToString().Substring(0, 18 - diff));
 
             
@@ -163,7 +163,7 @@ public class GrowCenterScript : MonoBehaviour
         }
         else 
         {
-            _newCapctity = System.Convert.ToUInt64(Game.bucketCapacity.ToString().Substring(0, 18+diff));
+            _newCapacity = System.Convert.ToUInt64(Game.bucketCapacity.ToString().Substring(0, 18+diff));
             _newMoneyPerHour = System.Convert.ToUInt64(Game.moneyPerHour.ToString().Substring(0, 18));
 
             truncatedVal = string.Empty;
@@ -173,7 +173,7 @@ public class GrowCenterScript : MonoBehaviour
             }
         }
 
-        _tempCapacity = _newCapctity;
+        _tempCapacity = _newCapacity;
         _tempMoneyPerMin = _newMoneyPerHour/60;
         minToFill = System.Convert.ToInt32(_tempCapacity / _tempMoneyPerMin);
     }

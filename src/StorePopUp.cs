@@ -16,7 +16,7 @@ public class StorePopUp : MonoBehaviour {
 		
 	Transform mover;
 	
-	GameObject  fivetickets;
+	GameObject  fiveTickets;
 	GameObject  twentyTickets;
 	GameObject	sound;
 	GameObject  cashBlast;
@@ -86,7 +86,7 @@ public class StorePopUp : MonoBehaviour {
 	/// Called each time the store opens, because login state can change elsewhere while the panel
 	/// is hidden.
 	/// </summary>
-	internal void UpdateFacebookTabMag()
+	internal void UpdateFacebookTabMsg()
 	{
 		if(FB.IsLoggedIn)
 			facebookText.Text = "LOGOUT";
@@ -94,14 +94,14 @@ public class StorePopUp : MonoBehaviour {
 			facebookText.Text = "LOGIN";
 	}
 	
-	internal void FacebookLoginBtnCliked()
+	internal void FacebookLoginBtnClicked()
 	{		
 		SoundFXManager.instance.PlayBtnTapSound();
                 Debug.Log("Loging Status:");
                 if(FB.IsLoggedIn) {
                     fbScript.CallFBLogout();
                     // The label is set right away on logout. On login it is left for
-                    // UpdateFacebookTabMag to refresh the next time the store opens.
+                    // UpdateFacebookTabMsg to refresh the next time the store opens.
                     facebookText.Text = "LOGIN";
                 }
                 else {
@@ -214,9 +214,9 @@ public class StorePopUp : MonoBehaviour {
 	/// </summary>
 	void  AssignValuesToBtn () 
 	{
-		fivetickets = mover.FindChild("5Tickets(Clone)").gameObject;
-		fivetickets.transform.FindChild("Btn").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
-		fivetickets.transform.FindChild("Btn").GetComponent<UIButton>().methodToInvoke = "FiveTickets";
+		fiveTickets = mover.FindChild("5Tickets(Clone)").gameObject;
+		fiveTickets.transform.FindChild("Btn").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
+		fiveTickets.transform.FindChild("Btn").GetComponent<UIButton>().methodToInvoke = "FiveTickets";
 		
 		twentyTickets = mover.FindChild("20Tickets(Clone)").gameObject;
 		twentyTickets.transform.FindChild("Btn").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
@@ -240,7 +240,7 @@ public class StorePopUp : MonoBehaviour {
 		
 		facebook = mover.FindChild("Facebook(Clone)").gameObject;
 		facebook.transform.FindChild("Btn").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
-		facebook.transform.FindChild("Btn").GetComponent<UIButton>().methodToInvoke = "FacebookLoginBtnCliked";
+		facebook.transform.FindChild("Btn").GetComponent<UIButton>().methodToInvoke = "FacebookLoginBtnClicked";
 		
 		inviteFriends = mover.FindChild("InviteFriends(Clone)").gameObject;
 		inviteFriends.transform.FindChild("Btn").GetComponent<UIButton>().scriptWithMethodToInvoke = this;

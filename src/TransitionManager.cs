@@ -88,7 +88,7 @@ public class TransitionManager : MonoBehaviour {
 		{
 			SoundFXManager.instance.PlayBtnTapSound();		
 			MainCameraScript.instance.DisableEnableInput();
-			StorePopUp.instance.UpdateFacebookTabMag();
+			StorePopUp.instance.UpdateFacebookTabMsg();
 			popUp.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
 			Reset();
 			store.SetActive(true);
@@ -164,7 +164,7 @@ public class TransitionManager : MonoBehaviour {
 		store.SetActive(true);
 		
 		MainCameraScript.instance.DisableEnableInput();
-		StorePopUp.instance.UpdateFacebookTabMag();
+		StorePopUp.instance.UpdateFacebookTabMsg();
 		popUp.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
 		
 	}

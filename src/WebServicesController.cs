@@ -12,8 +12,8 @@ public class WebServicesController : MonoBehaviour {
 	#region Back Url Strings
 	internal string registerFriendUrl = "https://game-server.example/api/add-Friend-By-Facebook-Id";
 	internal string saveDeviceTokenUrl = "https://game-server.example/api/save-Device-Token";
-    internal string createNotUrl = "https://game-server.example/api/bucket-Full-Notification";
-    internal string cancelNotUrl = "https://game-server.example/api/cancel-Push-Notification";
+    internal string createNotificationUrl = "https://game-server.example/api/bucket-Full-Notification";
+    internal string cancelNotificationUrl = "https://game-server.example/api/cancel-Push-Notification";
 	#endregion
 	
 	internal static WebServicesController instance;
@@ -43,7 +43,7 @@ public class WebServicesController : MonoBehaviour {
     #endregion
 
     #region Check For Invitee's Data
-    void CheckForBouns(string fbId)
+    void CheckForBonus(string fbId)
     {
 		DebugConsole.Log("Checking Bonus");
         StartCoroutine(_CheckForBonus(fbId));
@@ -118,7 +118,7 @@ public class WebServicesController : MonoBehaviour {
 		DebugConsole.Log("Registering Succcessful");
 			// The bonus is checked only after registration succeeds, using Game.fbId rather than
 			// the id that was just registered.
-			CheckForBouns(Game.fbId);
+			CheckForBonus(Game.fbId);
         }
     }
     #endregion
@@ -200,7 +200,7 @@ public class WebServicesController : MonoBehaviour {
 
     #endregion
 
-    #region Creating Notifiction
+    #region Creating Notification
     /// <summary>
     /// The duration goes to the server as a decimal string in "timeDuration". Its unit is whatever
     /// the server expects.
@@ -223,7 +223,7 @@ public class WebServicesController : MonoBehaviour {
 		webForm.AddField("timeDuration", duration);
 		webForm.AddField("message", "Hello This Is a test Push");
 	
-		WWW upload = new WWW(createNotUrl, webForm);
+		WWW upload = new WWW(createNotificationUrl, webForm);
 		
 		DebugConsole.Log("Creating Notification2");
 		yield return upload;
@@ -255,7 +255,7 @@ public class WebServicesController : MonoBehaviour {
 		webForm.AddField("deviceType", deviceType);
 		webForm.AddField("deviceToken", deviceToken);
 		
-		WWW upload = new WWW(cancelNotUrl, webForm);
+		WWW upload = new WWW(cancelNotificationUrl, webForm);
 		
 		yield return upload;
 		

@@ -312,14 +312,14 @@ public class JobTests
         Player.Click("InviteFriends");
         Assert.Contains("user\t100001\ninvite\t100001\t100002", Records);
         Assert.Equal(1, Game.rateMultiple);
-        Player.Click("FacebookLoginBtnCliked");
+        Player.Click("FacebookLoginBtnClicked");
         Assert.False(FB.IsLoggedIn);
         Facebook.IOSFacebook.signedInUser = "100002";
-        Player.Click("FacebookLoginBtnCliked");
+        Player.Click("FacebookLoginBtnClicked");
         Run(0.1f);
-        Player.Click("FacebookLoginBtnCliked");
+        Player.Click("FacebookLoginBtnClicked");
         Facebook.IOSFacebook.signedInUser = "100001";
-        Player.Click("FacebookLoginBtnCliked");
+        Player.Click("FacebookLoginBtnClicked");
         Run(0.1f);
         Assert.Equal(2, Game.rateMultiple);
         Player.Click("StoreBtnClicked");
