@@ -23,8 +23,8 @@ public class BigIntegerFormatClass : MonoBehaviour {
 
 	/// <summary>
 	/// Abbreviates a decimal digit string by cutting whole groups of three. Truncates, never
-	/// rounds: "1234567" gives "1M". Past nine digits the leading part recurses, so
-	/// "1831054687500000000000000000" gives "1831054687B" then "1831054B" + "B", i.e. "1831054BB".
+	/// rounds: "1234567" gives "1M". Past nine digits a leading part of four or more digits
+	/// recurses, so "1831054687500000000000000000" gives "1B" + "B" + "B", i.e. "1BBB".
 	/// </summary>
 	string FormatInteger(string tempString)
 	{
