@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static TestGame;
 
-/// <summary>One test a job of shared/JOBS.md, through the scene and the player's commands.</summary>
+/// <summary>One test a job of the game, through the scene and the player's commands.</summary>
 public class JobTests
 {
     static ListItemController Lists
